@@ -603,12 +603,12 @@ public class AndroidSDK : MonoBehaviour
                 PropsTime = zyTools.GetParamOf("PropsTime");
             }
             propstime = int.Parse(PropsTime);
-            string normalGameTime = SDKTool.Instance.ZyTools.GetParamOf("NormalGameTime");
+            string normalGameTime = AndroidSDK.Instance.zyTools.GetParamOf("NormalGameTime");
             if (normalGameTime != string.Empty)
             {
                 GameDefind.NormalGameTime = int.Parse(normalGameTime);
             }
-            string difficultGameTime = SDKTool.Instance.ZyTools.GetParamOf("DifficultGameTime");
+            string difficultGameTime = AndroidSDK.Instance.zyTools.GetParamOf("DifficultGameTime");
             if (difficultGameTime != string.Empty)
             {
                 GameDefind.DifficultGameTime = int.Parse(difficultGameTime);

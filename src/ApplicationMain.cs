@@ -35,50 +35,50 @@ public class ApplicationMain : MonoBehaviour
     }
     private void GetData()
     {
-        string rateTitle = SDKTool.Instance.ZyTools.GetParamOf("RateTitle");
+        string rateTitle = AndroidSDK.Instance.zyTools.GetParamOf("RateTitle");
         Debug.Log("rateTitle: --" + rateTitle);
         if (rateTitle != string.Empty)
         {
             GameDefind.RateTitle = rateTitle;
         }
-        string rateContent = SDKTool.Instance.ZyTools.GetParamOf("RateContent");
+        string rateContent = AndroidSDK.Instance.zyTools.GetParamOf("RateContent");
         if (rateContent != string.Empty)
         {
             GameDefind.RateContent = rateContent;
         }
 
-        string rateSucces = SDKTool.Instance.ZyTools.GetParamOf("ZYIrateSuccess");
+        string rateSucces = AndroidSDK.Instance.zyTools.GetParamOf("ZYIrateSuccess");
         if (rateSucces != string.Empty)
         {
             GameDefind.RateSuccess = rateSucces;
         }
 
-        string rateFail = SDKTool.Instance.ZyTools.GetParamOf("ZYIrateFail");
+        string rateFail = AndroidSDK.Instance.zyTools.GetParamOf("ZYIrateFail");
         if (rateFail != string.Empty)
         {
             GameDefind.RateFail = rateFail;
         }
 
-        string PJSucces = SDKTool.Instance.ZyTools.GetParamOf("ZYIrateSuceeTiShi");
+        string PJSucces = AndroidSDK.Instance.zyTools.GetParamOf("ZYIrateSuceeTiShi");
         if (PJSucces != string.Empty)
         {
             GameDefind.PJSuccess = PJSucces;
         }
 
-        string OsucceTime = SDKTool.Instance.ZyTools.GetParamOf("OutIrateCount");
+        string OsucceTime = AndroidSDK.Instance.zyTools.GetParamOf("OutIrateCount");
         if (OsucceTime != string.Empty)
         {
             GameDefind.OutIrateCount = int.Parse(OsucceTime);
         }
         Debug.Log(GameDefind.PJSuccess);
         //普通模式时间
-        string normalgametime = SDKTool.Instance.ZyTools.GetParamOf("NormalGameTime");
+        string normalgametime = AndroidSDK.Instance.zyTools.GetParamOf("NormalGameTime");
         if (normalgametime != string.Empty)
         {
             GameDefind.NormalGameTime = int.Parse(normalgametime);
         }
 
-        string difficultgametime = SDKTool.Instance.ZyTools.GetParamOf("DifficultGameTime");
+        string difficultgametime = AndroidSDK.Instance.zyTools.GetParamOf("DifficultGameTime");
         if (difficultgametime != string.Empty)
         {
             GameDefind.DifficultGameTime = int.Parse(difficultgametime);

@@ -10,7 +10,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using LitJson;
-using PrileTor;
+using static PrileTor;
 
 [System.Serializable]
 public class ZYAGAdPlatformConfig

@@ -1,0 +1,6 @@
+/// <summary>
+/// 一行的数据
+/// </summary>
+public class Line
+{
+}

@@ -1,0 +1,13 @@
+// Part of the engine stand-in: UnityEngine.SceneManagement. The host builds one scene; nothing
+// loads scenes here, so the namespace only holds this.
+namespace UnityEngine.SceneManagement
+{
+    public static class SceneManager
+    {
+        /// <summary>One scene is loaded: the one the host built.</summary>
+        public static int sceneCount
+        {
+            get { return 1; }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+// Part of the engine stand-in: a score on a leaderboard of the social platform (value and rank).
+namespace UnityEngine.SocialPlatforms.Impl
+{
+    public class Score : IScore
+    {
+        public string leaderboardID { get; set; } = "";
+        public long value { get; set; }
+        public int rank { get { return 0; } }
+    }
+}
