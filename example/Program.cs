@@ -16,6 +16,9 @@ public static class Program
 {
     public const float FrameTime = 0.05f;
 
+    // An input's frame and the next, so that what it opened has started before the next command.
+    public const float AfterInput = 2 * FrameTime;
+
     public static int Main(string[] args)
     {
         string prefs = Environment.GetEnvironmentVariable("GAME_PREFS") ?? "player.prefs";
@@ -29,9 +32,7 @@ public static class Program
             else { Console.WriteLine("usage: example [zysdk] [--prefs FILE] [--seed N]"); return 2; }
         }
         PlayerPrefs.FilePath = Path.GetFullPath(prefs);
-        if (zysdk) SdkScene.Build(); else GameScene.Build();
-        if (seed.HasValue) UnityEngine.Random.InitState(seed.Value);
-        Run(1);
+        Start(zysdk, seed);
 
         string line;
         while ((line = Console.ReadLine()) != null)
@@ -40,6 +41,16 @@ public static class Program
         }
         Host.Quit();
         return 0;
+    }
+
+    /// <summary>
+    /// Builds the scene, seeds Random when asked, and runs the first second of frames.
+    /// </summary>
+    public static void Start(bool zysdk, int? seed)
+    {
+        if (zysdk) SdkScene.Build(); else GameScene.Build();
+        if (seed.HasValue) UnityEngine.Random.InitState(seed.Value);
+        Run(1);
     }
 
     /// <summary>
@@ -66,15 +77,15 @@ public static class Program
         {
             case "click" when word.Length == 2 && Active(word[1], output, out a):
                 Host.Click(a);
-                Run(FrameTime);
+                Run(AfterInput);
                 break;
             case "drag" when word.Length == 3 && Active(word[1], output, out a) && Active(word[2], output, out b):
                 Host.Drag(a.transform.position, b.transform.position);
-                Run(FrameTime);
+                Run(AfterInput);
                 break;
             case "key" when word.Length == 2 && Enum.TryParse(word[1], out KeyCode key):
                 Host.Key(key);
-                Run(FrameTime);
+                Run(AfterInput);
                 break;
             case "wait" when word.Length == 2 && float.TryParse(word[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds):
                 Run(seconds);
@@ -87,7 +98,7 @@ public static class Program
                 break;
             case "send" when word.Length >= 3 && Active(word[1], output, out a):
                 if (word.Length == 4) a.SendMessage(word[2], word[3]); else a.SendMessage(word[2]);
-                Run(FrameTime);
+                Run(AfterInput);
                 break;
             case "quit":
                 Host.Quit();

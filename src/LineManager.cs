@@ -248,7 +248,7 @@ public class LineManager : MonoBehaviour
 
         #endregion
         this.transform.Find("Cards/BG").transform.GetComponent<RectTransform>().sizeDelta = new Vector2(width, cardHeight);
-        this.GetComponentInChildren<Group>().space = height;
+        this.GetComponentInChildren<Group>(true).space = height;
 
         this.GetComponent<RectTransform>().sizeDelta = new Vector2(width, fatherHeight);
     }
