@@ -145,20 +145,8 @@ public static class GameScene
     static void BuildStop(Transform root)
     {
         UI_Stop stop = Make("UI_Stop", root, 540, 960, 1080, 1920).AddComponent<UI_Stop>();
-        Transform t = stop.transform;
-        stop.GoBack = MakeButton("GoBack", t, 540, 1300);
-        stop.PlayAgain = MakeButton("PlayAgain", t, 540, 1100);
-        stop.GoBackHome = MakeButton("GoBackHome", t, 540, 900);
-        stop.Setting = MakeButton("Setting", t, 540, 700);
-        stop.Help = MakeButton("Help", t, 340, 500);
-        stop.JiangBei = MakeButton("JiangBei", t, 540, 500);
-        stop.Voice = MakeButton("Voice", t, 740, 500);
-        stop.ZhenDong = MakeButton("ZhenDong", t, 940, 500);
-        stop.voice = new[] { Sprite("voice_on"), Sprite("voice_off") };
-        stop.zhendong = new[] { Sprite("zhendong_on"), Sprite("zhendong_off") };
-        stop.HistorySorce = MakeText("HistorySorce", t, 540, 1600, "0");
-        stop.NowSorce = MakeText("NowSorce", t, 540, 1500, "0");
-        HideOptions(stop.Help, stop.JiangBei, stop.Voice);
+        BuildMenu(stop.transform, out stop.GoBack, out stop.PlayAgain, out stop.GoBackHome, out stop.Setting, out stop.Help, out stop.JiangBei,
+            out stop.Voice, out stop.ZhenDong, out stop.voice, out stop.zhendong, out stop.HistorySorce, out stop.NowSorce);
         // Wired in the scene's inspector.
         stop.ZhenDong.onClick.AddListener(stop.ZhenDongClick);
     }
@@ -166,29 +154,33 @@ public static class GameScene
     static void BuildEnd(Transform root)
     {
         UI_End end = Make("UI_End", root, 540, 960, 1080, 1920).AddComponent<UI_End>();
-        Transform t = end.transform;
-        end.GoBack = MakeButton("GoBack", t, 540, 1300);
-        end.PlayAgain = MakeButton("PlayAgain", t, 540, 1100);
-        end.GoBackHome = MakeButton("GoBackHome", t, 540, 900);
-        end.Setting = MakeButton("Setting", t, 540, 700);
-        end.Help = MakeButton("Help", t, 340, 500);
-        end.JiangBei = MakeButton("JiangBei", t, 540, 500);
-        end.Voice = MakeButton("Voice", t, 740, 500);
-        end.ZhenDong = MakeButton("ZhenDong", t, 940, 500);
-        end.voice = new[] { Sprite("voice_on"), Sprite("voice_off") };
-        end.zhendong = new[] { Sprite("zhendong_on"), Sprite("zhendong_off") };
-        end.HistorySorce = MakeText("HistorySorce", t, 540, 1600, "0");
-        end.NowSorce = MakeText("NowSorce", t, 540, 1500, "0");
-        HideOptions(end.Help, end.JiangBei, end.Voice);
+        BuildMenu(end.transform, out end.GoBack, out end.PlayAgain, out end.GoBackHome, out end.Setting, out end.Help, out end.JiangBei,
+            out end.Voice, out end.ZhenDong, out end.voice, out end.zhendong, out end.HistorySorce, out end.NowSorce);
         // Wired in the scene's inspector.
         end.ZhenDong.onClick.AddListener(end.ZhenDongClick);
     }
 
-    static void HideOptions(params Button[] buttons)
+    /// <summary>
+    /// The pause and end panels' shared menu; Help, JiangBei and Voice wait hidden for Setting.
+    /// </summary>
+    static void BuildMenu(Transform t, out Button goBack, out Button playAgain, out Button goBackHome, out Button setting, out Button help, out Button jiangBei,
+        out Button voice, out Button zhenDong, out Sprite[] voiceSprites, out Sprite[] zhendongSprites, out Text history, out Text now)
     {
-        foreach (Button button in buttons)
+        goBack = MakeButton("GoBack", t, 540, 1300);
+        playAgain = MakeButton("PlayAgain", t, 540, 1100);
+        goBackHome = MakeButton("GoBackHome", t, 540, 900);
+        setting = MakeButton("Setting", t, 540, 700);
+        help = MakeButton("Help", t, 340, 500);
+        jiangBei = MakeButton("JiangBei", t, 540, 500);
+        voice = MakeButton("Voice", t, 740, 500);
+        zhenDong = MakeButton("ZhenDong", t, 940, 500);
+        voiceSprites = new[] { Sprite("voice_on"), Sprite("voice_off") };
+        zhendongSprites = new[] { Sprite("zhendong_on"), Sprite("zhendong_off") };
+        history = MakeText("HistorySorce", t, 540, 1600, "0");
+        now = MakeText("NowSorce", t, 540, 1500, "0");
+        foreach (Button option in new[] { help, jiangBei, voice })
         {
-            button.gameObject.SetActive(false);
+            option.gameObject.SetActive(false);
         }
     }
 

@@ -59,7 +59,7 @@ public class CardManager : MonoBehaviour
 
 
         int index = -1;
-        if (returnbacknum == -1)
+        if (returnbacknum == -1 || Card_pro.Count != newlist.Count)
         {
 
             Card_pro.Clear();
@@ -210,7 +210,7 @@ public class CardManager : MonoBehaviour
         else if (min > GameDefind.NormalGameTime && min <= GameDefind.NormalGameTime + GameDefind.DifficultGameTime)
         {
             FiveLineOutCardDeal();
-            if (PlayerTime > GameDefind.NormalGameTime + GameDefind.DifficultGameTime)
+            if (min > GameDefind.NormalGameTime + GameDefind.DifficultGameTime)
             {
                 PlayerTime = 0;
             }

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using LitJson;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -67,9 +68,24 @@ public class JobTests
         using (Play play = new Play())
         {
             play.Do("click UI_Start/TopButton");
-            int num = play.Movable.card.Num;
+            play.Movable.card.Num = 4;
             play.DropOn(2);
-            Assert.Equal(new List<int> { num }, play.Line(2));
+            Transform cards = play.Lines[2].Find("Cards");
+            Transform kuang = cards.GetChild(1).Find("Kuang_Zi");
+
+            // The events the EventSystem sends while the 8 is dragged over the line: its last card's frame lights.
+            play.Movable.card.Num = 8;
+            Vector3 over = play.Lines[2].position;
+            PointerEventData e = new PointerEventData(EventSystem.current) { position = over, pointerCurrentRaycast = new RaycastResult { gameObject = Host.Raycast(over) } };
+            ReEventTrigger[] triggers = play.Movable.GetComponents<ReEventTrigger>();
+            foreach (ReEventTrigger trigger in triggers) { trigger.OnBeginDrag(e); trigger.OnDrag(e); }
+            Assert.True(kuang.gameObject.activeSelf);
+            foreach (ReEventTrigger trigger in triggers) trigger.OnEndDrag(e);
+            Assert.False(kuang.gameObject.activeSelf);
+            play.Do("wait 1");
+
+            Assert.Equal(new List<int> { 4, 8 }, play.Line(2));
+            Assert.Equal(cards.GetChild(1).position.y - cards.GetComponent<Group>().space, cards.GetChild(2).position.y, 3);
             Assert.Equal(2, play.Pool.Count);
             Assert.Equal(CardState.MoveAble, play.Movable.MState);
         }
@@ -157,7 +173,7 @@ public class JobTests
     /// </summary>
     static Play PropGame(int level, int prop)
     {
-        for (int seed = 1; ; seed++)
+        for (int seed = 1; seed < 100; seed++)
         {
             Play play = new Play(seed, level, "2|4|8|16|32");
             PlayerPrefs.SetInt("CXnum_5", prop == 2 ? 0 : 1);
@@ -168,6 +184,7 @@ public class JobTests
             if (play.Movable.card.GetPropNum == prop && play.Movable.card.Num <= 32) return play;
             play.Dispose();
         }
+        throw new Xunit.Sdk.XunitException("no prop " + prop + " at level " + level);
     }
 
     [Theory]

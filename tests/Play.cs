@@ -111,4 +111,12 @@ public sealed class Play : IDisposable
     {
         Do("drag " + Program.PathOf(Movable.transform) + " " + Program.PathOf(Lines[line]), "wait " + wait.ToString(System.Globalization.CultureInfo.InvariantCulture));
     }
+
+    /// <summary>Calls a method of the game that the tests cannot name (private or internal); what it throws comes out as is.</summary>
+    public static object Call(object target, string method, params object[] args)
+    {
+        System.Reflection.BindingFlags any = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic;
+        System.Reflection.MethodInfo m = target.GetType().GetMethod(method, any, null, args.Select(a => a.GetType()).ToArray(), null);
+        return m.Invoke(target, System.Reflection.BindingFlags.DoNotWrapExceptions, null, args, null);
+    }
 }
