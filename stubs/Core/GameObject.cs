@@ -10,12 +10,7 @@ namespace UnityEngine
     {
         internal readonly List<Component> m_Components = new List<Component>();
         internal bool m_ActiveSelf = true;
-        internal readonly long m_Serial;
         private readonly RectTransform m_Transform;
-
-        public GameObject() : this("New Game Object")
-        {
-        }
 
         public GameObject(string name)
         {
@@ -23,19 +18,7 @@ namespace UnityEngine
             m_Transform = new RectTransform();
             m_Transform.m_GameObject = this;
             m_Components.Add(m_Transform);
-            m_Serial = World.Register(this);
-        }
-
-        public GameObject(string name, params Type[] components) : this(name)
-        {
-            if (components == null)
-            {
-                return;
-            }
-            foreach (Type t in components)
-            {
-                AddComponent(t);
-            }
+            World.Register(this);
         }
 
         public Transform transform

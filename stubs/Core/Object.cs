@@ -73,16 +73,6 @@ namespace UnityEngine
 
         // ---- Instantiate -------------------------------------------------------------------
 
-        public static Object Instantiate(Object original)
-        {
-            return Cloner.Instantiate(original, null, false);
-        }
-
-        public static T Instantiate<T>(T original) where T : Object
-        {
-            return (T)Cloner.Instantiate(original, null, false);
-        }
-
         public static T Instantiate<T>(T original, Transform parent) where T : Object
         {
             return (T)Cloner.Instantiate(original, parent, parent != null);

@@ -7,10 +7,5 @@ namespace UnityEngine
         public Sprite()
         {
         }
-
-        public Sprite(string name)
-        {
-            this.name = name;
-        }
     }
 }

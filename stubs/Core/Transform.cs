@@ -1,12 +1,11 @@
 // Part of the engine stand-in: UnityEngine.Transform, an object's place in the hierarchy. The
 // world position is the parent's world position plus the local position: rotation and scale are
 // kept but do not move children.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal Transform m_Parent;
         internal readonly List<Transform> m_Children = new List<Transform>();
@@ -36,19 +35,6 @@ namespace UnityEngine
         public void SetParent(Transform parent, bool worldPositionStays)
         {
             World.Reparent(this, parent, worldPositionStays);
-        }
-
-        public Transform root
-        {
-            get
-            {
-                Transform t = this;
-                while (t.m_Parent != null)
-                {
-                    t = t.m_Parent;
-                }
-                return t;
-            }
         }
 
         public int childCount
@@ -93,11 +79,6 @@ namespace UnityEngine
             return current;
         }
 
-        public int GetSiblingIndex()
-        {
-            return m_Parent != null ? m_Parent.m_Children.IndexOf(this) : World.RootIndex(gameObject);
-        }
-
         public void SetSiblingIndex(int index)
         {
             if (m_Parent == null)
@@ -122,11 +103,6 @@ namespace UnityEngine
             SetSiblingIndex(int.MaxValue);
         }
 
-        public void SetAsFirstSibling()
-        {
-            SetSiblingIndex(0);
-        }
-
         /// <summary>True when this is parent itself or lies below it.</summary>
         public bool IsChildOf(Transform parent)
         {
@@ -138,11 +114,6 @@ namespace UnityEngine
                 }
             }
             return false;
-        }
-
-        public IEnumerator GetEnumerator()
-        {
-            return new List<Transform>(m_Children).GetEnumerator();
         }
 
         // ---- placement ---------------------------------------------------------------------
@@ -166,13 +137,6 @@ namespace UnityEngine
         }
 
         public Vector3 localEulerAngles
-        {
-            get { return m_LocalEulerAngles; }
-            set { m_LocalEulerAngles = value; }
-        }
-
-        /// <summary>Taken as the local angles: rotations are not composed here.</summary>
-        public Vector3 eulerAngles
         {
             get { return m_LocalEulerAngles; }
             set { m_LocalEulerAngles = value; }

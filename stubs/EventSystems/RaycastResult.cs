@@ -5,8 +5,5 @@ namespace UnityEngine.EventSystems
     {
         /// <summary>The object hit, or null.</summary>
         public GameObject gameObject;
-
-        /// <summary>Where the ray was cast, in screen pixels.</summary>
-        public Vector2 screenPosition;
     }
 }

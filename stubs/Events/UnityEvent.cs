@@ -15,16 +15,6 @@ namespace UnityEngine.Events
             }
         }
 
-        public void RemoveListener(UnityAction call)
-        {
-            m_Listeners.Remove(call);
-        }
-
-        public void RemoveAllListeners()
-        {
-            m_Listeners.Clear();
-        }
-
         /// <summary>Calls the listeners present when it starts, in the order they were added.</summary>
         public void Invoke()
         {

@@ -19,17 +19,5 @@ namespace UnityEngine
             }
             return s_Random.Next(min, max);
         }
-
-        /// <summary>A float from min to max, both included.</summary>
-        public static float Range(float min, float max)
-        {
-            return min + (max - min) * value;
-        }
-
-        /// <summary>A float from 0 to 1, both included.</summary>
-        public static float value
-        {
-            get { return s_Random.Next(0, 16777217) / 16777216f; }
-        }
     }
 }

@@ -24,35 +24,16 @@ namespace UnityEngine
         public float width { get { return m_Width; } set { m_Width = value; } }
         public float height { get { return m_Height; } set { m_Height = value; } }
 
-        public float xMin { get { return Math.Min(m_X, m_X + m_Width); } }
-        public float yMin { get { return Math.Min(m_Y, m_Y + m_Height); } }
-        public float xMax { get { return Math.Max(m_X, m_X + m_Width); } }
-        public float yMax { get { return Math.Max(m_Y, m_Y + m_Height); } }
-
-        public Vector2 position
-        {
-            get { return new Vector2(m_X, m_Y); }
-        }
-
         public Vector2 size
         {
             get { return new Vector2(m_Width, m_Height); }
         }
 
-        public Vector2 center
-        {
-            get { return new Vector2(m_X + m_Width / 2f, m_Y + m_Height / 2f); }
-        }
-
         /// <summary>Inside: from the minimum edges (included) to the maximum ones (excluded).</summary>
         public bool Contains(Vector2 point)
         {
-            return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
-        }
-
-        public bool Contains(Vector3 point)
-        {
-            return Contains(new Vector2(point.x, point.y));
+            return point.x >= Math.Min(x, x + width) && point.x < Math.Max(x, x + width)
+                && point.y >= Math.Min(y, y + height) && point.y < Math.Max(y, y + height);
         }
 
         public static bool operator ==(Rect a, Rect b) { return a.Equals(b); }

@@ -4,10 +4,5 @@ namespace UnityEngine.SceneManagement
 {
     public static class SceneManager
     {
-        /// <summary>One scene is loaded: the one the host built.</summary>
-        public static int sceneCount
-        {
-            get { return 1; }
-        }
     }
 }

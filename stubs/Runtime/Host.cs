@@ -1,6 +1,6 @@
 // Part of the engine stand-in (not a Unity type): the host's controls. The console start and the
 // tests play the engine's part through it: build a scene, start it, run frames, and feed clicks,
-// taps, drags, keys and application events.
+// drags, keys and the application's quit.
 using System;
 using System.Collections.Generic;
 using UnityEngine.EventSystems;
@@ -22,7 +22,7 @@ namespace UnityEngine
 
         /// <summary>
         /// Empties the world (objects dropped without callbacks, pending destroys cleared) and clears
-        /// Resources, Input, Time, the quit flag and the queued input; makes a new EventSystem.current.
+        /// Resources, Input, Time and the queued input; makes a new EventSystem.current.
         /// PlayerPrefs are left alone. The next scene is then being built (Loading).
         /// </summary>
         public static void Reset()
@@ -33,7 +33,6 @@ namespace UnityEngine
             Resources.Clear();
             Input.Reset();
             Time.Reset();
-            Application.QuitRequested = false;
             EventSystem.current = new EventSystem();
         }
 
@@ -103,31 +102,13 @@ namespace UnityEngine
 
         // ---- pointer and keys (delivered in the next frame) -------------------------------
 
-        /// <summary>A click on target: pointer down, up and click, each to the first of target and
-        /// its parents that handles it.</summary>
+        /// <summary>A click on target, to the first of target and its parents that handles it.</summary>
         public static void Click(GameObject target)
         {
-            s_Queue.Add(() => DeliverClick(target, null));
+            s_Queue.Add(() => DeliverClick(target));
         }
 
-        /// <summary>A tap at a screen point: a click on what the ray hits there (nothing hit: nothing happens).</summary>
-        public static void Tap(Vector2 screenPosition)
-        {
-            s_Queue.Add(() =>
-            {
-                GameObject hit = Raycast(screenPosition);
-                Input.Pointer(screenPosition);
-                Input.PressButton(0);
-                Input.ReleaseButton(0);
-                if (hit != null)
-                {
-                    DeliverClick(hit, screenPosition);
-                }
-            });
-        }
-
-        /// <summary>A drag from one screen point to another: begin-drag, a few drag steps, end-drag,
-        /// then drop on what lies under the end point.</summary>
+        /// <summary>A drag from one screen point to another: begin-drag, a few drag steps, end-drag.</summary>
         public static void Drag(Vector2 from, Vector2 to)
         {
             s_Queue.Add(() => DeliverDrag(from, to));
@@ -139,7 +120,7 @@ namespace UnityEngine
             s_Queue.Add(() => Input.PressKey(key));
         }
 
-        // ---- application events -----------------------------------------------------------
+        // ---- application quit -------------------------------------------------------------
 
         /// <summary>OnApplicationQuit on the behaviours of the active objects, then PlayerPrefs.Save().</summary>
         public static void Quit()
@@ -152,28 +133,6 @@ namespace UnityEngine
                 }
             }
             PlayerPrefs.Save();
-        }
-
-        public static void Pause(bool paused)
-        {
-            foreach (Behaviour b in AwakeOnActiveObjects())
-            {
-                if (!b.m_Destroyed)
-                {
-                    Lifecycle.Call(b, "OnApplicationPause", paused);
-                }
-            }
-        }
-
-        public static void Focus(bool focused)
-        {
-            foreach (Behaviour b in AwakeOnActiveObjects())
-            {
-                if (!b.m_Destroyed)
-                {
-                    Lifecycle.Call(b, "OnApplicationFocus", focused);
-                }
-            }
         }
 
         // ---- looking at the scene ---------------------------------------------------------
@@ -208,27 +167,21 @@ namespace UnityEngine
             return list;
         }
 
-        private static void DeliverClick(GameObject target, Vector2? at)
+        private static void DeliverClick(GameObject target)
         {
             if (Object.IsNullOrDestroyed(target))
             {
                 return;
             }
-            Vector2 position = at ?? (Vector2)target.transform.position;
+            Vector2 position = target.transform.position;
             Input.Pointer(position);
             Input.PressButton(0);
             Input.ReleaseButton(0);
-            RaycastResult ray = new RaycastResult { gameObject = target, screenPosition = position };
             PointerEventData data = new PointerEventData(EventSystem.current)
             {
                 position = position,
-                pressPosition = position,
-                pointerCurrentRaycast = ray,
-                pointerPressRaycast = ray,
-                button = PointerEventData.InputButton.Left,
+                pointerCurrentRaycast = new RaycastResult { gameObject = target },
             };
-            ExecuteHierarchy<IPointerDownHandler>(target, h => h.OnPointerDown(data));
-            ExecuteHierarchy<IPointerUpHandler>(target, h => h.OnPointerUp(data));
             ExecuteHierarchy<IPointerClickHandler>(target, h => h.OnPointerClick(data));
         }
 
@@ -247,43 +200,29 @@ namespace UnityEngine
             PointerEventData data = new PointerEventData(EventSystem.current)
             {
                 position = from,
-                pressPosition = from,
-                delta = Vector2.zero,
-                pointerDrag = dragged,
-                pointerPressRaycast = pressRay,
                 pointerCurrentRaycast = pressRay,
-                button = PointerEventData.InputButton.Left,
             };
             Execute<IBeginDragHandler>(dragged, h => h.OnBeginDrag(data));
 
-            Vector2 previous = from;
             for (int i = 1; i <= DragSteps; i++)
             {
                 Vector2 p = Vector2.Lerp(from, to, i / (float)DragSteps);
                 Input.Pointer(p);
                 data.position = p;
-                data.delta = p - previous;
                 data.pointerCurrentRaycast = RayAt(p);
-                previous = p;
                 Execute<IDragHandler>(dragged, h => h.OnDrag(data));
             }
 
             Input.Pointer(to);
             Input.ReleaseButton(0);
-            RaycastResult endRay = RayAt(to);
             data.position = to;
-            data.delta = Vector2.zero;
-            data.pointerCurrentRaycast = endRay;
+            data.pointerCurrentRaycast = RayAt(to);
             Execute<IEndDragHandler>(dragged, h => h.OnEndDrag(data));
-            if (endRay.gameObject != null)
-            {
-                ExecuteHierarchy<IDropHandler>(endRay.gameObject, h => h.OnDrop(data));
-            }
         }
 
         private static RaycastResult RayAt(Vector2 p)
         {
-            return new RaycastResult { gameObject = Raycast(p), screenPosition = p };
+            return new RaycastResult { gameObject = Raycast(p) };
         }
 
         /// <summary>The handlers of that kind on the object itself (active and enabled ones).</summary>
@@ -339,7 +278,7 @@ namespace UnityEngine
 
         private static bool IsEventReceiver(Component c)
         {
-            return !c.m_Destroyed && (!(c is Behaviour b) || b.isActiveAndEnabled);
+            return !c.m_Destroyed && (!(c is Behaviour b) || (b.enabled && b.gameObject.activeInHierarchy));
         }
     }
 }

@@ -15,11 +15,8 @@ namespace UnityEngine
 
         private static readonly Dictionary<(Type, string), MethodInfo> s_Cache = new Dictionary<(Type, string), MethodInfo>();
 
-        private static readonly Type[] NoArgs = Type.EmptyTypes;
-        private static readonly Type[] BoolArg = { typeof(bool) };
-
-        /// <summary>The lifecycle method of that name (no parameter, or one bool for the application ones),
-        /// declared anywhere in the class chain; the most derived wins.</summary>
+        /// <summary>The lifecycle method of that name (no parameter), declared anywhere in the class
+        /// chain; the most derived wins.</summary>
         private static MethodInfo Find(Type type, string name)
         {
             (Type, string) key = (type, name);
@@ -27,11 +24,10 @@ namespace UnityEngine
             {
                 return cached;
             }
-            Type[] args = name == "OnApplicationPause" || name == "OnApplicationFocus" ? BoolArg : NoArgs;
             MethodInfo found = null;
             for (Type t = type; t != null && t != typeof(Behaviour); t = t.BaseType)
             {
-                found = t.GetMethod(name, Declared, null, args, null);
+                found = t.GetMethod(name, Declared, null, Type.EmptyTypes, null);
                 if (found != null)
                 {
                     break;
@@ -47,15 +43,6 @@ namespace UnityEngine
             if (m != null)
             {
                 Invoke(b, m, null);
-            }
-        }
-
-        internal static void Call(Behaviour b, string name, bool arg)
-        {
-            MethodInfo m = Find(b.GetType(), name);
-            if (m != null)
-            {
-                Invoke(b, m, new object[] { arg });
             }
         }
 

@@ -8,15 +8,13 @@ namespace UnityEngine
     {
         private static readonly List<GameObject> s_Objects = new List<GameObject>();
         private static readonly List<Object> s_PendingDestroy = new List<Object>();
-        private static long s_NextSerial;
 
         /// <summary>True while the host builds a scene: Awake / OnEnable wait for StartScene.</summary>
         internal static bool Loading = true;
 
-        internal static long Register(GameObject go)
+        internal static void Register(GameObject go)
         {
             s_Objects.Add(go);
-            return ++s_NextSerial;
         }
 
         /// <summary>Drops every object without callbacks; each one then equals null.</summary>
@@ -52,11 +50,6 @@ namespace UnityEngine
                 }
             }
             return roots;
-        }
-
-        internal static int RootIndex(GameObject go)
-        {
-            return RootsSnapshot().IndexOf(go);
         }
 
         /// <summary>

@@ -27,13 +27,9 @@ namespace UnityEngine
             get { return "1.0"; }
         }
 
-        /// <summary>Set by Quit (for the host to read); cleared by Host.Reset.</summary>
-        public static bool QuitRequested { get; internal set; }
-
         public static void Quit()
         {
             Console.WriteLine("Application.Quit");
-            QuitRequested = true;
         }
     }
 }

@@ -11,7 +11,7 @@ namespace UnityEngine
 {
     public static class PlayerPrefs
     {
-        // One saved value: its kind ("int", "float" or "string") and its text.
+        // One saved value: its kind ("int" or "string") and its text.
         private sealed class Entry
         {
             public string Type { get; set; }
@@ -55,7 +55,6 @@ namespace UnityEngine
         }
 
         public static void SetInt(string key, int value) { Set(key, "int", value.ToString(CultureInfo.InvariantCulture)); }
-        public static void SetFloat(string key, float value) { Set(key, "float", value.ToString("R", CultureInfo.InvariantCulture)); }
         public static void SetString(string key, string value) { Set(key, "string", value ?? ""); }
 
         public static int GetInt(string key) { return GetInt(key, 0); }
@@ -66,14 +65,6 @@ namespace UnityEngine
                 && int.TryParse(e.Value, NumberStyles.Integer, CultureInfo.InvariantCulture, out int v) ? v : defaultValue;
         }
 
-        public static float GetFloat(string key) { return GetFloat(key, 0f); }
-
-        public static float GetFloat(string key, float defaultValue)
-        {
-            return s_Values.TryGetValue(key, out Entry e) && e.Type == "float"
-                && float.TryParse(e.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out float v) ? v : defaultValue;
-        }
-
         public static string GetString(string key) { return GetString(key, ""); }
 
         public static string GetString(string key, string defaultValue)
@@ -82,14 +73,6 @@ namespace UnityEngine
         }
 
         public static bool HasKey(string key) { return key != null && s_Values.ContainsKey(key); }
-
-        public static void DeleteKey(string key)
-        {
-            if (key != null)
-            {
-                s_Values.Remove(key);
-            }
-        }
 
         public static void DeleteAll() { s_Values.Clear(); }
 

@@ -10,14 +10,9 @@ namespace UnityEngine
 
         public static T Load<T>(string path) where T : Object
         {
-            return Load(path) as T;
-        }
-
-        public static Object Load(string path)
-        {
             if (path != null && s_Registered.TryGetValue(path, out Object obj) && obj != null)
             {
-                return obj;
+                return obj as T;
             }
             return null;
         }

@@ -3,20 +3,8 @@ namespace UnityEngine
 {
     public enum SystemLanguage
     {
-        Arabic,
         Chinese,
         ChineseSimplified,
         ChineseTraditional,
-        Dutch,
-        English,
-        French,
-        German,
-        Italian,
-        Japanese,
-        Korean,
-        Portuguese,
-        Russian,
-        Spanish,
-        Unknown,
     }
 }

@@ -8,12 +8,6 @@ namespace UnityEngine
         /// <summary>The last frame's length in seconds, times timeScale.</summary>
         public static float deltaTime { get; private set; }
 
-        /// <summary>The last frame's length in seconds, whatever the timeScale.</summary>
-        public static float unscaledDeltaTime { get; private set; }
-
-        /// <summary>Scaled seconds since the scene started.</summary>
-        public static float time { get; private set; }
-
         public static float timeScale
         {
             get { return s_TimeScale; }
@@ -22,16 +16,12 @@ namespace UnityEngine
 
         internal static void Advance(float frameDelta)
         {
-            unscaledDeltaTime = frameDelta;
             deltaTime = frameDelta * s_TimeScale;
-            time += deltaTime;
         }
 
         internal static void Reset()
         {
             deltaTime = 0f;
-            unscaledDeltaTime = 0f;
-            time = 0f;
             s_TimeScale = 1f;
         }
     }

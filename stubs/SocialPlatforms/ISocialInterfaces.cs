@@ -8,7 +8,6 @@ namespace UnityEngine.SocialPlatforms
     {
         string userName { get; }
         string id { get; }
-        bool isFriend { get; }
     }
 
     public interface ILocalUser : IUserProfile
@@ -16,12 +15,10 @@ namespace UnityEngine.SocialPlatforms
         bool authenticated { get; }
         bool underage { get; }
         IUserProfile[] friends { get; }
-        void Authenticate(Action<bool> callback);
     }
 
     public interface IScore
     {
-        string leaderboardID { get; set; }
         long value { get; set; }
         int rank { get; }
     }
@@ -35,13 +32,9 @@ namespace UnityEngine.SocialPlatforms
 
     public interface IAchievement
     {
-        string id { get; set; }
-        double percentCompleted { get; set; }
     }
 
     public interface IAchievementDescription
     {
-        string id { get; set; }
-        string title { get; }
     }
 }

@@ -1,25 +1,13 @@
 // Part of the engine stand-in: the local player of the social platform, who is never signed in
 // here (there is no Game Center or Play Games service).
-using System;
-
 namespace UnityEngine.SocialPlatforms.Impl
 {
     public class LocalUser : ILocalUser
     {
         public string userName { get { return ""; } }
         public string id { get { return "0"; } }
-        public bool isFriend { get { return false; } }
         public bool authenticated { get { return false; } }
         public bool underage { get { return false; } }
         public IUserProfile[] friends { get { return new IUserProfile[0]; } }
-
-        /// <summary>Signing in always fails here.</summary>
-        public void Authenticate(Action<bool> callback)
-        {
-            if (callback != null)
-            {
-                callback(false);
-            }
-        }
     }
 }

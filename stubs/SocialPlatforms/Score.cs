@@ -3,7 +3,6 @@ namespace UnityEngine.SocialPlatforms.Impl
 {
     public class Score : IScore
     {
-        public string leaderboardID { get; set; } = "";
         public long value { get; set; }
         public int rank { get { return 0; } }
     }

@@ -1,14 +1,10 @@
-// Part of the engine stand-in: UnityEngine.AudioSource. There is no sound here; Play only counts.
+// Part of the engine stand-in: UnityEngine.AudioSource. There is no sound here; Play does nothing.
 namespace UnityEngine
 {
     public class AudioSource : Behaviour
     {
-        /// <summary>How many times Play was called (for the host to read).</summary>
-        public int PlayCount { get; private set; }
-
         public void Play()
         {
-            PlayCount++;
         }
     }
 }
