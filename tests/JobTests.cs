@@ -139,7 +139,7 @@ public class JobTests
             play.Do("click UI_Start/TopButton");
             for (int left = 2; left >= 0; left--)
             {
-                play.Do("drag " + Program.PathOf(play.Movable.transform) + " UI_Game/TranshCan");
+                play.Trash();
                 Assert.Equal(left.ToString(), play.Text("TranshCan/HowMangDropLeft"));
                 Assert.Equal(2, play.Pool.Count);
             }
@@ -179,8 +179,8 @@ public class JobTests
             PlayerPrefs.SetInt("CXnum_5", prop == 2 ? 0 : 1);
             GameDefind.DJApperaPro = 1;
             play.Do("click UI_Start/TopButton");
-            play.Do("drag " + Program.PathOf(play.Movable.transform) + " UI_Game/TranshCan");
-            play.Do("drag " + Program.PathOf(play.Movable.transform) + " UI_Game/TranshCan");
+            play.Trash();
+            play.Trash();
             if (play.Movable.card.GetPropNum == prop && play.Movable.card.Num <= 32) return play;
             play.Dispose();
         }
@@ -374,7 +374,7 @@ public class JobTests
         using (Play play = new Play())
         {
             play.Do("click UI_Start/TopButton");
-            for (int i = 0; i < 3; i++) play.Do("drag " + Program.PathOf(play.Movable.transform) + " UI_Game/TranshCan");
+            for (int i = 0; i < 3; i++) play.Trash();
             play.Do("click UI_Game/ShiPin");
             Assert.Contains("Call(ShowToast, 请稍后再试)", play.Output.ToString());
             Assert.True(play.Active("UI_Game/ShiPin"));

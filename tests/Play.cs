@@ -112,6 +112,12 @@ public sealed class Play : IDisposable
         Do("drag " + Program.PathOf(Movable.transform) + " " + Program.PathOf(Lines[line]), "wait " + wait.ToString(System.Globalization.CultureInfo.InvariantCulture));
     }
 
+    /// <summary>Drags the movable card onto the trash can.</summary>
+    public void Trash()
+    {
+        Do("drag " + Program.PathOf(Movable.transform) + " UI_Game/TranshCan");
+    }
+
     /// <summary>Calls a method of the game that the tests cannot name (private or internal); what it throws comes out as is.</summary>
     public static object Call(object target, string method, params object[] args)
     {
