@@ -75,13 +75,19 @@ public static class Program
         GameObject a, b;
         switch (word[0])
         {
-            case "click" when word.Length == 2 && Active(word[1], output, out a):
-                Host.Click(a);
-                Run(AfterInput);
+            case "click" when word.Length == 2:
+                if (Active(word[1], output, out a))
+                {
+                    Host.Click(a);
+                    Run(AfterInput);
+                }
                 break;
-            case "drag" when word.Length == 3 && Active(word[1], output, out a) && Active(word[2], output, out b):
-                Host.Drag(a.transform.position, b.transform.position);
-                Run(AfterInput);
+            case "drag" when word.Length == 3:
+                if (Active(word[1], output, out a) && Active(word[2], output, out b))
+                {
+                    Host.Drag(a.transform.position, b.transform.position);
+                    Run(AfterInput);
+                }
                 break;
             case "key" when word.Length == 2 && Enum.TryParse(word[1], out KeyCode key):
                 Host.Key(key);
@@ -93,18 +99,19 @@ public static class Program
             case "show" when word.Length == 1:
                 foreach (GameObject root in Host.Roots) Show(root.transform, 0, output);
                 break;
-            case "show" when word.Length == 2 && Active(word[1], output, out a):
-                Show(a.transform, 0, output);
+            case "show" when word.Length == 2:
+                if (Active(word[1], output, out a)) Show(a.transform, 0, output);
                 break;
-            case "send" when word.Length >= 3 && Active(word[1], output, out a):
-                if (word.Length == 4) a.SendMessage(word[2], word[3]); else a.SendMessage(word[2]);
-                Run(AfterInput);
+            case "send" when word.Length >= 3:
+                if (Active(word[1], output, out a))
+                {
+                    if (word.Length == 4) a.SendMessage(word[2], word[3]); else a.SendMessage(word[2]);
+                    Run(AfterInput);
+                }
                 break;
             case "quit":
                 Host.Quit();
                 return false;
-            case "click": case "drag": case "show": case "send":
-                break;
             default:
                 output.WriteLine("unknown command: " + line.Trim() + " (click PATH | drag FROM TO | key Escape|Space | wait SECONDS | show [PATH] | send OBJECT METHOD [TEXT] | quit)");
                 break;
