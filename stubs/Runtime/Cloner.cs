@@ -36,15 +36,7 @@ namespace UnityEngine
                 parent = null;
                 hasParent = false;
             }
-            GameObject source = original as GameObject;
-            if (source == null && original is Component comp)
-            {
-                source = comp.gameObject;
-            }
-            if (source == null)
-            {
-                return CloneAsset(original);
-            }
+            GameObject source = original as GameObject ?? ((Component)original).gameObject;
 
             Dictionary<Object, Object> map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
             List<GameObject> originals = new List<GameObject>();
@@ -127,15 +119,6 @@ namespace UnityEngine
                 CreateTree(child.gameObject, ct, map, originals);
             }
             return clone;
-        }
-
-        /// <summary>A sprite, a ScriptableObject...: a new instance with the serialized fields copied.</summary>
-        private static Object CloneAsset(Object original)
-        {
-            Object copy = (Object)Activator.CreateInstance(original.GetType(), true);
-            CopyFields(original, copy, original.GetType(), new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance), 0);
-            copy.name = original.name + "(Clone)";
-            return copy;
         }
 
         // ---- the serializer's rules --------------------------------------------------------
