@@ -71,6 +71,7 @@ public class AndroidSDK : MonoBehaviour
     {
         zyTools.kOnGetParamBack -= new ZYTools.GetParamBackEvent(OnGetParamSuccess);
         zyTools.kOnRateBlock -= new ZYTools.RateBlockEvent(OnRateSuccess);
+        zyTools.kOnGetParamError -= new ZYTools.GetParamErrorEvent(OnGetParamError);
     }
 
     void OnGetParamError(string errorMessage)
@@ -118,7 +119,7 @@ public class AndroidSDK : MonoBehaviour
     {
         if (pause)
         {
-            RunTime += (DateTime.Now - start).Minutes;
+            RunTime += (int)(DateTime.Now - start).TotalMinutes;
             SetTiming(timing);
         }
         else
@@ -182,7 +183,7 @@ public class AndroidSDK : MonoBehaviour
 
     void OnApplicationQuit()
     {
-        RunTime += (DateTime.Now - start).Minutes;
+        RunTime += (int)(DateTime.Now - start).TotalMinutes;
         SetTiming(timing);
     }
 
@@ -354,6 +355,10 @@ public class AndroidSDK : MonoBehaviour
                     OnVideoAdCallBack("0");
                 }
             }
+            else if (videoAdByCallBack != null)
+            {
+                OnVideoAdCallBack("0");
+            }
         }
         catch (Exception e)
         {
@@ -498,11 +503,11 @@ public class AndroidSDK : MonoBehaviour
             case _time.days:
                 return difference.Days;
             case _time.housrs:
-                return difference.Hours;
+                return (int)difference.TotalHours;
             case _time.minutes:
-                return difference.Minutes;
+                return (int)difference.TotalMinutes;
             case _time.seconds:
-                return difference.Seconds;
+                return (int)difference.TotalSeconds;
             default:
                 return -1;
         }
@@ -909,7 +914,7 @@ public class AndroidSDK : MonoBehaviour
         string[] target = version.Split('.');
         if (target.Length != 2)
         {
-            for (int i = 0; i < current.Length; i++)
+            for (int i = 0; i < current.Length && i < target.Length; i++)
             {
                 if (int.Parse(current[i]) <= int.Parse(target[i]))
                 {

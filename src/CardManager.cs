@@ -100,7 +100,7 @@ public class CardManager : MonoBehaviour
                 {
                     if (i == 0 && RandomNum <= Card_pro[i])
                     {
-                        returnbacknum = newlist[i]; for (int j = 0; j < Card_pro.Count; j++)
+                        returnbacknum = newlist[i]; index = i; for (int j = 0; j < Card_pro.Count; j++)
                         {
                             if (j < index)
                             {

@@ -328,7 +328,7 @@ public class CardUI : MonoBehaviour
     public void DestoryCard()
     {
         transform.GetComponents<AudioSource>()[1].Play();
-        if (card.GetPropNum != -1)
+        if (card.GetPropNum != -1 && needDestory.GetComponent<CardUI>().card.GetPropNum == -1)
         {
             needDestory.GetComponent<CardUI>().needDestory = transform;
             needDestory.GetComponent<CardUI>().DestoryCard();
@@ -447,7 +447,7 @@ public class CardUI : MonoBehaviour
         if (transform.parent.name == "NewCards" && GameSave.Instance().GetLevel > 1 && PokesTool.Is_CreateProCard(GetComponentInParent<UI_Game>().transform.Find("SetCards")) && !PokesTool.is_haveProCard)
         {
             int _chenghao = UnityEngine.Random.Range(0, 100);
-            if (_chenghao <= 100 * GameDefind.DJApperaPro)
+            if (_chenghao < 100 * GameDefind.DJApperaPro)
             {
                 PokesTool.is_haveProCard = true;
                 int _tools = -1;//状态
@@ -515,6 +515,7 @@ public class CardUI : MonoBehaviour
                         return _CX;
                     default:
                         card.GetPropNum = -1;
+                        PokesTool.is_haveProCard = false;
                         break;
 
                 }

@@ -196,6 +196,7 @@ public class LineManager : MonoBehaviour
         {
             if (card.name == "BG")
             {
+                card.Find("Kuang_Bai").GetComponent<Transform>().gameObject.SetActive(true);
                 card.Find("Kuang_Hei").GetComponent<Transform>().gameObject.SetActive(false);
                 card.Find("Kuang_Zi").GetComponent<Transform>().gameObject.SetActive(false);
             }

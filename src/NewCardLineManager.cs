@@ -76,6 +76,7 @@ public class NewCardLineManager : MonoBehaviour
     public void DestoryDaoShuDiErCardJB()
     {
         Transform daoshuDiErCard = this.transform.GetChild(this.transform.childCount - 2);
+        Destroy(daoshuDiErCard.gameObject);
         CreatNewCard();
 
     }

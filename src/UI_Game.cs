@@ -848,7 +848,7 @@ public class UI_Game : UIBase
             base1.from = obj.position;
             base1.to = obj.position + new Vector3(0, CardSize.y * 0.3f, 0);
             Destory_MupX123 = obj;
-            base1.OnFinshed = DestoryMup;
+            base1.OnFinshed = () => { Destory_MupX123 = obj; DestoryMup(); };
             base1.Play();
             Text t = obj.Find("BG/Text").GetComponent<Text>();
             t.text = "X" + Contine_Destory.ToString();

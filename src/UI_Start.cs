@@ -33,7 +33,7 @@ public class UI_Start : UIBase
             AndroidSDK.Instance.CAll_AppQuit();
         }
 
-        if (Input.GetKeyDown(KeyCode.Space))
+        if (Application.isEditor && Input.GetKeyDown(KeyCode.Space))
         {
             PlayerPrefs.DeleteAll();
         }

@@ -50,6 +50,7 @@ public class ZYAGAdPlatformConfig
         jsonData["pti"] = (int)zoneType;
 
         jsonData["pd"] = zonePosId;
+        jsonData["en"] = enable;
 	}
 
 	public void Decode (JsonData jsonData)
@@ -66,6 +67,7 @@ public class ZYAGAdPlatformConfig
 		priority = dictionary.Contains ("or") ? (int)jsonData ["or"] : 0;
         zoneType = (ZYAGAdZoneType)(dictionary.Contains("pti") ? (int)jsonData["pti"] : 0);
         zonePosId = dictionary.Contains("pd") ? (int)jsonData["pd"] : 0;
+        enable = dictionary.Contains("en") && (bool)jsonData["en"];
 	}
 }
 

@@ -49,6 +49,7 @@ public class ZYSDKExample : MonoBehaviour {
 		zyTools.kOnGetParamBack -= OnGetParamSuccess;
 		zyTools.kOnRateBlock -= OnRateSuccess;
 		zyTools.kOnBigPicClose -= OnBigPicAdClose;
+		zyTools.kOnGetParamError -= OnGetParamError;
 	}
 	#endregion
 

@@ -110,6 +110,35 @@ public class CardRuleTests
     }
 
     [Fact]
+    public void PropOnAProp_MergesOnce_TheLowerPropDoesItsPart()
+    {
+        using (Play play = new Play(board: "8||||"))
+        {
+            play.Do("click UI_Start/TopButton");
+            Card(play, 0, 1).card.GetPropNum = 2;
+            play.Movable.card.Num = 8;
+            play.Movable.card.GetPropNum = 0;
+            play.DropOn(0);
+            Assert.Equal(new[] { 16 }, play.Line(0));
+        }
+    }
+
+    [Fact]
+    public void PropRoll_AtLevel2WithAnUndoLeft_MakesNoProp_AndLaterPropsStillCome()
+    {
+        using (Play play = new Play(level: 2, board: "2|4|8|16|32"))
+        {
+            GameDefind.DJApperaPro = 1;
+            play.Do("click UI_Start/TopButton");
+            play.Trash();
+            Assert.All(play.Pool, c => Assert.Equal(-1, c.card.GetPropNum));
+            play.Find("Canvas/UI_Game").GetComponent<UI_Game>().GetCheXiaoNum = 0;
+            play.Trash();
+            Assert.Equal(2, play.Pool[0].card.GetPropNum);
+        }
+    }
+
+    [Fact]
     public void FullLine_RefusesACardThatDoesNotMergeWithItsLast_TakesOneThatDoes()
     {
         using (Play play = new Play(board: Full + "4||||"))

@@ -113,6 +113,13 @@ public class JobTests
             Assert.Equal("68", play.Text("TopButton/NowSorce/NowSorce"));
             Assert.Equal(68, GameSave.Instance().GetExperience);
             Assert.Equal(new HashSet<string> { "X2", "X3" }, combos);
+
+            // Two labels at once: each goes when its own tween ends.
+            Transform sixteen = play.Lines[0].Find("Cards").GetChild(1);
+            Game(play).PlayMu_MoveUp(sixteen, 2, Color.white);
+            Game(play).PlayMu_MoveUp(sixteen, 3, Color.white);
+            play.Do("wait 1");
+            Assert.DoesNotContain(play.Lines[0].GetComponentsInChildren<Transform>(true), t => t.name == "newMup");
         }
     }
 
@@ -399,6 +406,11 @@ public class JobTests
         {
             play.Do("key Escape");
             Assert.Contains("currentActivity.Call(AppQuit)", play.Output.ToString());
+            // Only the Editor clears the save on Space; a device with a keyboard keeps it.
+            Application.isEditor = false;
+            try { play.Do("key Space"); }
+            finally { Application.isEditor = true; }
+            Assert.Equal(3, GameSave.Instance().GetLevel);
             play.Do("key Space");
             Assert.False(PlayerPrefs.HasKey("Level"));
             Assert.Equal(1, GameSave.Instance().GetLevel);

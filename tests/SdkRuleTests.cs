@@ -65,10 +65,23 @@ public class SdkRuleTests
                 Assert.False(ask());
                 PlayerPrefs.SetString("IsRated", "False");
                 Assert.True(ask());
+                // Over an hour since the first start counts every minute, not the minutes past the hour.
+                PlayerPrefs.SetString("FirstStartTime", DateTime.Now.AddMinutes(-75).ToString());
                 Assert.True(ask());
                 Assert.False(ask());
             }
             finally { AndroidSDK.TIME_INTERVAL = interval; AndroidSDK.RateNumber = count; }
+        }
+    }
+
+    [Fact]
+    public void VideoAd_SwitchedOff_AnswersTheCallbackAtOnce()
+    {
+        using (Play play = new Play())
+        {
+            bool? shown = null;
+            AndroidSDK.Instance.CAll_ShowVideoAd(ok => shown = ok);
+            Assert.False(shown);
         }
     }
 
@@ -94,7 +107,7 @@ public class SdkRuleTests
 
     static ZYAGAdPlatformConfig Platform(ZYAGAdPlatformType id, string appId, int percentage)
     {
-        return new ZYAGAdPlatformConfig { platfromId = id, appId = appId, zoneId = "z" + appId, percentage = percentage, priority = 2, zonePosId = 3 };
+        return new ZYAGAdPlatformConfig { platfromId = id, appId = appId, zoneId = "z" + appId, percentage = percentage, priority = 2, zonePosId = 3, enable = appId != "a" };
     }
 
     [Fact]
@@ -124,11 +137,13 @@ public class SdkRuleTests
         ZYAGAdPlatformConfig back = new ZYAGAdPlatformConfig();
         back.Decode(json["pf"][1]);
         ZYAGAdPlatformConfig sent = config.zoneConfigs[0].plaformConfigs[1];
-        Assert.Equal(new object[] { sent.zoneName, sent.zoneType, sent.platfromId, sent.appId, sent.zoneId, sent.percentage, sent.priority, sent.zonePosId },
-            new object[] { back.zoneName, back.zoneType, back.platfromId, back.appId, back.zoneId, back.percentage, back.priority, back.zonePosId });
+        Assert.Equal(new object[] { sent.zoneName, sent.zoneType, sent.platfromId, sent.appId, sent.zoneId, sent.percentage, sent.priority, sent.zonePosId, true },
+            new object[] { back.zoneName, back.zoneType, back.platfromId, back.appId, back.zoneId, back.percentage, back.priority, back.zonePosId, back.enable });
+        back.Decode(json["pf"][0]);
+        Assert.False(back.enable);
 
         back.Decode(JsonMapper.ToObject("{}"));
-        Assert.Equal(new object[] { "", (ZYAGAdZoneType)0, (ZYAGAdPlatformType)0, "", "", 0, 0, 0 },
-            new object[] { back.zoneName, back.zoneType, back.platfromId, back.appId, back.zoneId, back.percentage, back.priority, back.zonePosId });
+        Assert.Equal(new object[] { "", (ZYAGAdZoneType)0, (ZYAGAdPlatformType)0, "", "", 0, 0, 0, false },
+            new object[] { back.zoneName, back.zoneType, back.platfromId, back.appId, back.zoneId, back.percentage, back.priority, back.zonePosId, back.enable });
     }
 }

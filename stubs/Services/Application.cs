@@ -6,10 +6,8 @@ namespace UnityEngine
 {
     public static class Application
     {
-        public static bool isEditor
-        {
-            get { return true; }
-        }
+        /// <summary>True: the game runs as in the Editor; the host (or a test) may change it.</summary>
+        public static bool isEditor { get; set; } = true;
 
         public static RuntimePlatform platform
         {
