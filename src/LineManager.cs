@@ -219,7 +219,7 @@ public class LineManager : MonoBehaviour
         #region Line size
 
         Transform fatherSizetran = this.transform.parent;
-        width = fatherSizetran.GetComponent<RectTransform>().rect.width / GameInf.MAXLine * 0.9f;
+        width = fatherSizetran.GetComponent<RectTransform>().rect.width / GameInf.MAXLine * GameInf.Card_Size;
         cardHeight = width / radio;
 
         height = cardHeight * (0.33f);

@@ -420,11 +420,11 @@ public class UI_Game : UIBase
         switch (Table.Instance().NowGameMode)
         {
             case GameMode.FiveLine:
-                HowMangDropLefte = 3;
+                HowMangDropLefte = GameDefind.FiveLineCanDropCards;
               
                 break;
             case GameMode.FourLine:
-                HowMangDropLefte = 5;
+                HowMangDropLefte = GameDefind.FourLineCanDropCards;
                 break;     
             default:
                 break;
