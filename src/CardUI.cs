@@ -363,14 +363,14 @@ public class CardUI : MonoBehaviour
     {
         try
         {
-            Transform mouse = transform.GetComponentInParent<LineManager>().transform.Find("TouMing").GetComponent<Transform>();
+            Transform mouse = transform.GetComponentInParent<LineManager>().transform.Find("TouMing");
 
             mouse.position = mouse.position + new Vector3(0, GetComponentInParent<Group>().space, 0);
         }
         catch (NullReferenceException e)
         {
             Debug.Log(PokesTool.Maxnumparent.name);
-            Transform mouse = PokesTool.Maxnumparent.GetComponent<LineManager>().transform.Find("TouMing").GetComponent<Transform>();
+            Transform mouse = PokesTool.Maxnumparent.GetComponent<LineManager>().transform.Find("TouMing");
             mouse.position = mouse.position + new Vector3(0, PokesTool.Maxnumparent.GetComponentInChildren<Group>().space, 0);
         }
 
@@ -599,13 +599,13 @@ public class CardUI : MonoBehaviour
             transform.GetComponentInParent<UI_Game>().GetNow_Sorce += card.Num * GameSave.Instance().GetMuilple * GameDefind.ExperienceMup;
             if (transform.parent.childCount > 3)
             {
-                Transform mouse = transform.parent.parent.Find("TouMing").GetComponent<Transform>();
+                Transform mouse = transform.parent.parent.Find("TouMing");
 
                 mouse.position = mouse.position + new Vector3(0, transform.GetComponentInParent<Group>().space, 0);
             }
             transform.GetComponentInParent<LineManager>().VideoEffect(transform);
-            transform.GetComponent<CardUI>().TweenRoaction.OnFinshed = DestoryMySelf;
-            transform.GetComponent<CardUI>().TweenRoaction.Play();
+            TweenRoaction.OnFinshed = DestoryMySelf;
+            TweenRoaction.Play();
         }
         else
         {

@@ -27,7 +27,7 @@ public class LineManager : MonoBehaviour
 
     public bool CanHeCard()//用于鼠标拖拽时判断是否能合牌
     {
-        Transform Cards = this.transform.Find("Cards").GetComponent<Transform>();
+        Transform Cards = this.transform.Find("Cards");
         if (Cards.childCount >= 3)
         {
             if (Cards.GetChild(Cards.childCount - 1).Find("Text").GetComponent<TextMeshProUGUI>().text == Cards.GetChild(Cards.childCount - 2).Find("Text").GetComponent<TextMeshProUGUI>().text)
@@ -124,13 +124,13 @@ public class LineManager : MonoBehaviour
         {
             if (card.name == "BG")
             {
-                card.Find("Kuang_Bai").GetComponent<Transform>().gameObject.SetActive(false);
-                card.Find("Kuang_Hei").GetComponent<Transform>().gameObject.SetActive(true);
+                card.Find("Kuang_Bai").gameObject.SetActive(false);
+                card.Find("Kuang_Hei").gameObject.SetActive(true);
             }
             else
             {
-                card.Find("Kuang_Bai").GetComponent<Transform>().gameObject.SetActive(false);
-                card.Find("Kuang_Zi").GetComponent<Transform>().gameObject.SetActive(true);
+                card.Find("Kuang_Bai").gameObject.SetActive(false);
+                card.Find("Kuang_Zi").gameObject.SetActive(true);
             }
         }
 
@@ -158,18 +158,18 @@ public class LineManager : MonoBehaviour
     {
         if (is_firstBFEfect)
         {
-            GameObject effect = (GameObject)Resources.Load<GameObject>("Effect/Effect_Bomb01");
+            GameObject effect = Resources.Load<GameObject>("Effect/Effect_Bomb01");
             GameObject effect2 = Instantiate<GameObject>(effect, transform);
             effect2.transform.position = cards.GetChild(cards.childCount - 1).position;
-            effect2.gameObject.SetActive(true);
+            effect2.SetActive(true);
             is_firstBFEfect = false;
         }
         else
         {
-            GameObject effect = (GameObject)Resources.Load<GameObject>("Effect/Effect_CardDestroy");
+            GameObject effect = Resources.Load<GameObject>("Effect/Effect_CardDestroy");
             GameObject effect2 = Instantiate<GameObject>(effect, transform);
             effect2.transform.position = cards.GetChild(cards.childCount - 1).position;
-            effect2.gameObject.SetActive(true);
+            effect2.SetActive(true);
         }
     }
 
@@ -196,15 +196,15 @@ public class LineManager : MonoBehaviour
         {
             if (card.name == "BG")
             {
-                card.Find("Kuang_Bai").GetComponent<Transform>().gameObject.SetActive(true);
-                card.Find("Kuang_Hei").GetComponent<Transform>().gameObject.SetActive(false);
-                card.Find("Kuang_Zi").GetComponent<Transform>().gameObject.SetActive(false);
+                card.Find("Kuang_Bai").gameObject.SetActive(true);
+                card.Find("Kuang_Hei").gameObject.SetActive(false);
+                card.Find("Kuang_Zi").gameObject.SetActive(false);
             }
             else
             {
-                card.Find("Kuang_Bai").GetComponent<Transform>().gameObject.SetActive(true);
-                card.Find("Kuang_Hei").GetComponent<Transform>().gameObject.SetActive(false);
-                card.Find("Kuang_Zi").GetComponent<Transform>().gameObject.SetActive(false);
+                card.Find("Kuang_Bai").gameObject.SetActive(true);
+                card.Find("Kuang_Hei").gameObject.SetActive(false);
+                card.Find("Kuang_Zi").gameObject.SetActive(false);
             }
         }
 
@@ -232,7 +232,7 @@ public class LineManager : MonoBehaviour
         float totalHeight = cardHeight + height * (GameInf.MAXCardInLine - 1);
 
         Transform textransform = (this.GetComponentInParent<TopLineManager>().transform.Find("xuxian")),
-             realPlace = fatherSizetran.GetComponent<Transform>();
+             realPlace = fatherSizetran;
         float fatherHeight = realPlace.GetComponent<RectTransform>().rect.height - textransform.GetComponent<RectTransform>().rect.height;
 
         if (fatherHeight > totalHeight)
@@ -248,7 +248,7 @@ public class LineManager : MonoBehaviour
         }
 
         #endregion
-        this.transform.Find("Cards/BG").transform.GetComponent<RectTransform>().sizeDelta = new Vector2(width, cardHeight);
+        this.transform.Find("Cards/BG").GetComponent<RectTransform>().sizeDelta = new Vector2(width, cardHeight);
         this.GetComponentInChildren<Group>(true).space = height;
 
         this.GetComponent<RectTransform>().sizeDelta = new Vector2(width, fatherHeight);

@@ -59,11 +59,11 @@ public class NewCardLineManager : MonoBehaviour
             {
                 int index = i - 2;
                 index = Mathf.Max(index, 0);
-                transform.GetChild(i).transform.position = Vector3.Lerp(pos + Vector3.right * offset * (i - 1), pos + Vector3.right * offset * index, repositionTime / 0.3f);
+                transform.GetChild(i).position = Vector3.Lerp(pos + Vector3.right * offset * (i - 1), pos + Vector3.right * offset * index, repositionTime / 0.3f);
                 //得到需要出现的卡片的位置坐标
                 if (i == transform.childCount - 1)
                 {
-                    CardManager.instance.lastcard_loc = transform.GetChild(i).transform.position;
+                    CardManager.instance.lastcard_loc = transform.GetChild(i).position;
                 }
             }
 

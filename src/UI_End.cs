@@ -117,8 +117,8 @@ public class UI_End : UIBase
             {
                 gameyo.Add(card.gameObject);
 
-                card.gameObject.transform.GetComponents<AudioSource>()[0].enabled = false;
-                card.gameObject.transform.GetComponents<AudioSource>()[1].enabled = false;
+                card.GetComponents<AudioSource>()[0].enabled = false;
+                card.GetComponents<AudioSource>()[1].enabled = false;
             }
             is_voiceOpen = false;
         }
@@ -132,8 +132,8 @@ public class UI_End : UIBase
             {
                 gameyo.Add(card.gameObject);
 
-                card.gameObject.transform.GetComponents<AudioSource>()[0].enabled = true;
-                card.gameObject.transform.GetComponents<AudioSource>()[1].enabled = true;
+                card.GetComponents<AudioSource>()[0].enabled = true;
+                card.GetComponents<AudioSource>()[1].enabled = true;
             }
             is_voiceOpen = true;
         }

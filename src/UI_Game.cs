@@ -85,7 +85,7 @@ public class UI_Game : UIBase
     {
         GameObject Effect_prefab = Resources.Load<GameObject>("Effect/Effect_2048");
         GameObject Egg = Instantiate(Effect_prefab, transform);
-        Egg.gameObject.SetActive(true);
+        Egg.SetActive(true);
     }
     #endregion
     #region ChangeExperienceTiao 改变经验条
@@ -493,7 +493,7 @@ public class UI_Game : UIBase
     {
         //将位置恢复成原来的
         Transform newcards = transform.Find("NewCards");
-        lastone.GetComponent<CardUI>().gameObject.transform.parent = newcards;
+        lastone.parent = newcards;
         lastone.GetComponent<UnityEngine.UI.Image>().raycastTarget = true;
         newcards.GetComponentInChildren<NewCardLineManager>().DestoryDaoShuDiErCardJB();
         newcards.GetComponentInChildren<NewCardLineManager>().repositionTime = 0.3f;

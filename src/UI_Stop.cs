@@ -155,8 +155,8 @@ public class UI_Stop : UIBase
             foreach (var card in CardParent.GetComponentsInChildren<CardUI>(true))
             {
                 heihei.Add(card.gameObject);
-                card.gameObject.transform.GetComponents<AudioSource>()[0].enabled = false;
-                card.gameObject.transform.GetComponents<AudioSource>()[1].enabled = false;
+                card.GetComponents<AudioSource>()[0].enabled = false;
+                card.GetComponents<AudioSource>()[1].enabled = false;
             }
             is_voiceOpen = false;
         }
@@ -170,8 +170,8 @@ public class UI_Stop : UIBase
             foreach (var card in CardParent.GetComponentsInChildren<CardUI>(true))
             {
                 heihei.Add(card.gameObject);
-                card.gameObject.transform.GetComponents<AudioSource>()[0].enabled = true;
-                card.gameObject.transform.GetComponents<AudioSource>()[1].enabled = true;
+                card.GetComponents<AudioSource>()[0].enabled = true;
+                card.GetComponents<AudioSource>()[1].enabled = true;
             }
             is_voiceOpen = true;
         }
