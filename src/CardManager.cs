@@ -168,14 +168,12 @@ public class CardManager : MonoBehaviour
     int index = 0;
     public string GetName()
     {
-        string name = string.Empty;
-        name = "Card" + index.ToString(); index++;
+        string name = "Card" + index.ToString(); index++;
         return name;
     }
     //五排坑人处理
     public int FiveLineOutCardDeal()
     {
-        int num = -1;
         //排除最大数字
         int max = 100;
         if (Table.Instance().NowGameMode == GameMode.FiveLine)
@@ -195,8 +193,7 @@ public class CardManager : MonoBehaviour
             min = Mathf.Min(Card_num[i], max);
         }
         notoutcard = min;
-        num = min;
-        return num;
+        return min;
     }
     //判断游戏此时是否应该开启坑人模式
     public bool Is_OpenKenRen()

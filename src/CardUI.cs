@@ -114,8 +114,7 @@ public class CardUI : MonoBehaviour
     public void NoneToDeal()
     {
         transform.gameObject.SetActive(true);
-        string nm = CardManager.instance.GetName();
-        transform.name = nm;
+        transform.name = CardManager.instance.GetName();
         transform.Find("Text").GetComponent<TextMeshProUGUI>().text = card.Num.ToString();
         transform.GetComponent<Image>().color = GameInf.num_color[card.Num];
     }
@@ -194,8 +193,7 @@ public class CardUI : MonoBehaviour
         transform.gameObject.SetActive(true);
         transform.SetSiblingIndex(1);
         int _num = CardManager.instance.GetAppearNum();
-        string _name = CardManager.instance.GetName();
-        transform.name = _name;
+        transform.name = CardManager.instance.GetName();
         SetSize();
         card.CardChangCalback = ChangeCard;
         card.Num = _num;
@@ -386,9 +384,6 @@ public class CardUI : MonoBehaviour
         {
             GetComponentInParent<LineManager>().is_hepaiing = true;
             transform.GetComponentInParent<UI_Game>().ChangeMuilple();
-            Transform mouse = transform.parent.parent.Find("TouMing");
-
-            mouse.position = mouse.position;
             Transform _trans = _now.transform.parent;
             PokesTool.Maxnumparent = transform.GetComponentInParent<LineManager>().transform;
             _trans.GetComponent<CardUI>().MaxNumDeal();
@@ -499,20 +494,17 @@ public class CardUI : MonoBehaviour
                         card_image.sprite = DJCard[0];
                         card_Text.enabled = false;
                         card_image.color = Color.white;
-                        Card_WNP _WNP = new Card_WNP();
-                        return _WNP;
+                        return new Card_WNP();
                     case 1:
                         card.GetPropNum = 1;
                         card_image.sprite = DJCard[1];
                         card_image.color = Color.white;
-                        Card_ZD _ZD = new Card_ZD();
-                        return _ZD;
+                        return new Card_ZD();
                     case 2:
                         card.GetPropNum = 2;
                         card_image.sprite = DJCard[2];
                         card_image.color = Color.white;
-                        Card_CX _CX = new Card_CX();
-                        return _CX;
+                        return new Card_CX();
                     default:
                         card.GetPropNum = -1;
                         PokesTool.is_haveProCard = false;

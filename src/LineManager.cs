@@ -231,9 +231,8 @@ public class LineManager : MonoBehaviour
 
         float totalHeight = cardHeight + height * (GameInf.MAXCardInLine - 1);
 
-        Transform textransform = (this.GetComponentInParent<TopLineManager>().transform.Find("xuxian")),
-             realPlace = fatherSizetran;
-        float fatherHeight = realPlace.GetComponent<RectTransform>().rect.height - textransform.GetComponent<RectTransform>().rect.height;
+        Transform textransform = this.GetComponentInParent<TopLineManager>().transform.Find("xuxian");
+        float fatherHeight = fatherSizetran.GetComponent<RectTransform>().rect.height - textransform.GetComponent<RectTransform>().rect.height;
 
         if (fatherHeight > totalHeight)
         {

@@ -165,8 +165,7 @@ public class TopLineManager : MonoBehaviour
                 }
                 else
                 {
-                    List<int> _clear = new List<int>();
-                    LastList.Add(_clear);
+                    LastList.Add(new List<int>());
                 }
 
 

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -112,11 +111,8 @@ public class UI_End : UIBase
             GetComponentInParent<AudioSource>().enabled = false;
 
             Transform clips = transform.parent;
-            List<GameObject> gameyo = new List<GameObject>();
             foreach (CardUI card in clips.GetComponentsInChildren<CardUI>(true))
             {
-                gameyo.Add(card.gameObject);
-
                 card.GetComponents<AudioSource>()[0].enabled = false;
                 card.GetComponents<AudioSource>()[1].enabled = false;
             }
@@ -127,11 +123,8 @@ public class UI_End : UIBase
             GetComponentInParent<AudioSource>().enabled = true;
             Voice.GetComponent<Image>().sprite = voice[0];
             Transform clips = transform.parent;
-            List<GameObject> gameyo = new List<GameObject>();
             foreach (CardUI card in clips.GetComponentsInChildren<CardUI>(true))
             {
-                gameyo.Add(card.gameObject);
-
                 card.GetComponents<AudioSource>()[0].enabled = true;
                 card.GetComponents<AudioSource>()[1].enabled = true;
             }

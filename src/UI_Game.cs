@@ -158,7 +158,7 @@ public class UI_Game : UIBase
     public void LevelUp()
     {
         GameObject Effect_LevelUp = Resources.Load<GameObject>("Effect/Effect_LeveUp01");
-        GameObject LevelUp_EFFect = Instantiate(Effect_LevelUp, transform);
+        Instantiate(Effect_LevelUp, transform);
         GameSave.Instance().GetExperience = 0;
         Experience.GetComponent<Image>().fillAmount = 0f;
         ChangeExperienceTiao(0);
@@ -810,13 +810,11 @@ public class UI_Game : UIBase
             {
                 case GameMode.FiveLine:
                     GameSave.Instance().GetNowSorce_five = value;
-                    string str1 = PokesTool.HuanSuan(value);
-                    ChangeSorce(str1);
+                    ChangeSorce(PokesTool.HuanSuan(value));
                     break;
                 case GameMode.FourLine:
                     GameSave.Instance().GetNowSorce_four = value;
-                    string str2 = PokesTool.HuanSuan(value);
-                    ChangeSorce(str2);
+                    ChangeSorce(PokesTool.HuanSuan(value));
                     break;
          
             }

@@ -151,10 +151,8 @@ public class UI_Stop : UIBase
             Voice.GetComponent<Image>().sprite = voice[1];
             this.GetComponentInParent<AudioSource>().enabled = false;
             Transform CardParent = this.transform.parent;
-            List<GameObject> heihei = new List<GameObject>();
             foreach (var card in CardParent.GetComponentsInChildren<CardUI>(true))
             {
-                heihei.Add(card.gameObject);
                 card.GetComponents<AudioSource>()[0].enabled = false;
                 card.GetComponents<AudioSource>()[1].enabled = false;
             }
@@ -166,10 +164,8 @@ public class UI_Stop : UIBase
             Voice.GetComponent<Image>().sprite = voice[0];
 
             Transform CardParent = this.transform.parent;
-            List<GameObject> heihei = new List<GameObject>();
             foreach (var card in CardParent.GetComponentsInChildren<CardUI>(true))
             {
-                heihei.Add(card.gameObject);
                 card.GetComponents<AudioSource>()[0].enabled = true;
                 card.GetComponents<AudioSource>()[1].enabled = true;
             }
