@@ -65,10 +65,10 @@ public class ApplicationMain : MonoBehaviour
             GameDefind.PJSuccess = PJSucces;
         }
 
-        string OsucceTime = AndroidSDK.Instance.zyTools.GetParamOf("OutIrateCount");
-        if (OsucceTime != string.Empty)
+        string outIrateCount = AndroidSDK.Instance.zyTools.GetParamOf("OutIrateCount");
+        if (outIrateCount != string.Empty)
         {
-            GameDefind.OutIrateCount = int.Parse(OsucceTime);
+            GameDefind.OutIrateCount = int.Parse(outIrateCount);
         }
         Debug.Log(GameDefind.PJSuccess);
         //普通模式时间

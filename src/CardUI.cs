@@ -147,9 +147,9 @@ public class CardUI : MonoBehaviour
             transform.GetComponents<AudioSource>()[0].Play();
             if (fatherjd.childCount != 2)
             {
-                Transform mouse = fatherjd.parent.Find("TouMing");
+                Transform touMing = fatherjd.parent.Find("TouMing");
 
-                mouse.position = mouse.position - new Vector3(0, transform.GetComponentInParent<Group>().space, 0);
+                touMing.position = touMing.position - new Vector3(0, transform.GetComponentInParent<Group>().space, 0);
             }
         }
         #region 撤销
@@ -361,15 +361,15 @@ public class CardUI : MonoBehaviour
     {
         try
         {
-            Transform mouse = transform.GetComponentInParent<LineManager>().transform.Find("TouMing");
+            Transform touMing = transform.GetComponentInParent<LineManager>().transform.Find("TouMing");
 
-            mouse.position = mouse.position + new Vector3(0, GetComponentInParent<Group>().space, 0);
+            touMing.position = touMing.position + new Vector3(0, GetComponentInParent<Group>().space, 0);
         }
         catch (NullReferenceException e)
         {
             Debug.Log(PokesTool.Maxnumparent.name);
-            Transform mouse = PokesTool.Maxnumparent.GetComponent<LineManager>().transform.Find("TouMing");
-            mouse.position = mouse.position + new Vector3(0, PokesTool.Maxnumparent.GetComponentInChildren<Group>().space, 0);
+            Transform touMing = PokesTool.Maxnumparent.GetComponent<LineManager>().transform.Find("TouMing");
+            touMing.position = touMing.position + new Vector3(0, PokesTool.Maxnumparent.GetComponentInChildren<Group>().space, 0);
         }
 
     }
@@ -441,8 +441,8 @@ public class CardUI : MonoBehaviour
     {
         if (transform.parent.name == "NewCards" && GameSave.Instance().GetLevel > 1 && PokesTool.Is_CreateProCard(GetComponentInParent<UI_Game>().transform.Find("SetCards")) && !PokesTool.is_haveProCard)
         {
-            int _chenghao = UnityEngine.Random.Range(0, 100);
-            if (_chenghao < 100 * GameDefind.DJApperaPro)
+            int _random = UnityEngine.Random.Range(0, 100);
+            if (_random < 100 * GameDefind.DJApperaPro)
             {
                 PokesTool.is_haveProCard = true;
                 int _tools = -1;//状态
@@ -591,9 +591,9 @@ public class CardUI : MonoBehaviour
             transform.GetComponentInParent<UI_Game>().GetNow_Sorce += card.Num * GameSave.Instance().GetMuilple * GameDefind.ExperienceMup;
             if (transform.parent.childCount > 3)
             {
-                Transform mouse = transform.parent.parent.Find("TouMing");
+                Transform touMing = transform.parent.parent.Find("TouMing");
 
-                mouse.position = mouse.position + new Vector3(0, transform.GetComponentInParent<Group>().space, 0);
+                touMing.position = touMing.position + new Vector3(0, transform.GetComponentInParent<Group>().space, 0);
             }
             transform.GetComponentInParent<LineManager>().VideoEffect(transform);
             TweenRoaction.OnFinshed = DestoryMySelf;

@@ -211,7 +211,7 @@ public class LineManager : MonoBehaviour
     }
     public void CalculateSize()
     {
-        float radio = 0.704f;
+        float ratio = 0.704f;
 
         float height,
               width, cardHeight;
@@ -220,7 +220,7 @@ public class LineManager : MonoBehaviour
 
         Transform fatherSizetran = this.transform.parent;
         width = fatherSizetran.GetComponent<RectTransform>().rect.width / GameInf.MAXLine * GameInf.Card_Size;
-        cardHeight = width / radio;
+        cardHeight = width / ratio;
 
         height = cardHeight * (0.33f);
 
@@ -231,8 +231,8 @@ public class LineManager : MonoBehaviour
 
         float totalHeight = cardHeight + height * (GameInf.MAXCardInLine - 1);
 
-        Transform textransform = this.GetComponentInParent<TopLineManager>().transform.Find("xuxian");
-        float fatherHeight = fatherSizetran.GetComponent<RectTransform>().rect.height - textransform.GetComponent<RectTransform>().rect.height;
+        Transform xuxian = this.GetComponentInParent<TopLineManager>().transform.Find("xuxian");
+        float fatherHeight = fatherSizetran.GetComponent<RectTransform>().rect.height - xuxian.GetComponent<RectTransform>().rect.height;
 
         if (fatherHeight > totalHeight)
         {
@@ -242,7 +242,7 @@ public class LineManager : MonoBehaviour
         else if (fatherHeight < totalHeight)
         {
             cardHeight = fatherHeight / ((GameInf.MAXCardInLine - 1f) * 0.33f + 1);
-            width = cardHeight * radio;
+            width = cardHeight * ratio;
             height = cardHeight * (0.33f);
         }
 

@@ -97,7 +97,7 @@ public class UIMgr : MonoBehaviour
     internal UIBase GetUI(string name)
     {
 
-        var go = LoadUI(name);
+        var ui = LoadUI(name);
         // Indexes loadedUI directly, so a name that failed to load throws here.
         if (!loadedUI[name].activeInHierarchy)
         {
@@ -105,7 +105,7 @@ public class UIMgr : MonoBehaviour
         }
         loadedUI[name].transform.SetAsLastSibling();
 
-        return go;
+        return ui;
 
 
     }
@@ -130,14 +130,14 @@ public class UIMgr : MonoBehaviour
     /// </summary>
     internal UIBase GetUI(string name, bool onTop)
     {
-        var go = GetUI(name);
+        var ui = GetUI(name);
         if (onTop)
         {
             loadedUI[name].transform.SetAsLastSibling();
             loadedUI[name].transform.SetParent(RadiantCanvas.transform);
             loadedUI[name].transform.SetAsLastSibling();
         }
-        return go;
+        return ui;
     }
     internal UIBase GetUI(GameObject go, string name)
     {

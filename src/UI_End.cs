@@ -110,8 +110,8 @@ public class UI_End : UIBase
             Voice.GetComponent<Image>().sprite = voice[1];
             GetComponentInParent<AudioSource>().enabled = false;
 
-            Transform clips = transform.parent;
-            foreach (CardUI card in clips.GetComponentsInChildren<CardUI>(true))
+            Transform CardParent = transform.parent;
+            foreach (CardUI card in CardParent.GetComponentsInChildren<CardUI>(true))
             {
                 card.GetComponents<AudioSource>()[0].enabled = false;
                 card.GetComponents<AudioSource>()[1].enabled = false;
@@ -122,8 +122,8 @@ public class UI_End : UIBase
         {
             GetComponentInParent<AudioSource>().enabled = true;
             Voice.GetComponent<Image>().sprite = voice[0];
-            Transform clips = transform.parent;
-            foreach (CardUI card in clips.GetComponentsInChildren<CardUI>(true))
+            Transform CardParent = transform.parent;
+            foreach (CardUI card in CardParent.GetComponentsInChildren<CardUI>(true))
             {
                 card.GetComponents<AudioSource>()[0].enabled = true;
                 card.GetComponents<AudioSource>()[1].enabled = true;

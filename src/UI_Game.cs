@@ -84,8 +84,8 @@ public class UI_Game : UIBase
     public void VideoEffect()
     {
         GameObject Effect_prefab = Resources.Load<GameObject>("Effect/Effect_2048");
-        GameObject Egg = Instantiate(Effect_prefab, transform);
-        Egg.SetActive(true);
+        GameObject effect = Instantiate(Effect_prefab, transform);
+        effect.SetActive(true);
     }
     #endregion
     #region ChangeExperienceTiao 改变经验条
@@ -842,12 +842,12 @@ public class UI_Game : UIBase
             obj.Find("BG").GetComponent<UnityEngine.UI.Image>().color = co;
             obj.position = Card.position;
             obj.gameObject.SetActive(true);
-            BasicTween base1 = obj.GetComponent<BasicTween>();
-            base1.from = obj.position;
-            base1.to = obj.position + new Vector3(0, CardSize.y * 0.3f, 0);
+            BasicTween tween = obj.GetComponent<BasicTween>();
+            tween.from = obj.position;
+            tween.to = obj.position + new Vector3(0, CardSize.y * 0.3f, 0);
             Destory_MupX123 = obj;
-            base1.OnFinshed = () => { Destory_MupX123 = obj; DestoryMup(); };
-            base1.Play();
+            tween.OnFinshed = () => { Destory_MupX123 = obj; DestoryMup(); };
+            tween.Play();
             Text t = obj.Find("BG/Text").GetComponent<Text>();
             t.text = "X" + Contine_Destory.ToString();
         }
