@@ -30,7 +30,6 @@ public class UIMgr : MonoBehaviour
 
     private void Awake()
     {
-        // Set in Awake, so Instance() returns null to anything that runs before this Awake.
         _Instance = this;
         // Height stays 1920 and width follows the screen aspect, e.g. 1080x1920 gives 1080 and
         // 1080x2340 gives about 886.
@@ -98,7 +97,6 @@ public class UIMgr : MonoBehaviour
     {
 
         var ui = LoadUI(name);
-        // Indexes loadedUI directly, so a name that failed to load throws here.
         if (!loadedUI[name].activeInHierarchy)
         {
             loadedUI[name].SetActive(true);

@@ -211,8 +211,6 @@ public class UI_Stop : UIBase
                 {
                     GameSave.Instance().GetHighestSorce_five = GameSave.Instance().GetNowSorce_five;
                 }
-                // UI_Game is searched among the children of this panel's parent, so both panels
-                // must share a parent.
                 this.transform.parent.GetComponentInChildren<UI_Game>().highestSorce.text = GameSave.Instance().GetHighestSorce_five.ToString();
                 break;
             case GameMode.FourLine:

@@ -37,9 +37,6 @@ public class ZYAGAdPlatformConfig
 		}
 	// 编码、解码端接收的key代表的意义要和服务端沟通好
 	public void Encode (JsonData jsonData){
-        // Enums are written as their int values, so a platform with both enum fields at value 0
-        // gives "pi":0 and "pti":0. zoneName and zoneType must be set before this runs, which the
-        // global Encode does.
         jsonData["pn"] = zoneName;
 		jsonData["pi"] = (int)platfromId;
         jsonData["pk"] = appId;
@@ -55,9 +52,6 @@ public class ZYAGAdPlatformConfig
 
 	public void Decode (JsonData jsonData)
 	{
-		// JsonData is viewed as an IDictionary so Contains can test for each key. A missing key
-		// falls back to an empty string or 0, so an empty object decodes to enum value 0 for both
-		// types.
 		IDictionary dictionary = jsonData;
 		zoneName = dictionary.Contains("pn") ? (string)jsonData["pn"] : "";
 		platfromId = (ZYAGAdPlatformType)(dictionary.Contains("pi") ? (int)jsonData["pi"] : 0);
@@ -108,15 +102,10 @@ public class ZYAGGlobalConfig : ScriptableObject {
 		
 		JsonData zoneConfigsJsonData = new JsonData();
 		zoneConfigsJsonData.SetJsonType (JsonType.Array);
-		// A null zoneConfigs list, or a null plaformConfigs list in any zone, throws
-		// NullReferenceException in these loops. A zone with an empty list adds no entry.
 		foreach (var zoneConfig in zoneConfigs) 
 		{
 			foreach (var platformConfig in zoneConfig.plaformConfigs)
 			{
-				// Writes the owning zone's name and type into the platform object itself, so the
-				// change stays after encoding. A zone with two platforms gives two array entries,
-				// each carrying that zone's "pn".
 				platformConfig.zoneName = zoneConfig.zoneName;
 				platformConfig.zoneType = zoneConfig.zoneType;
 				JsonData temp = new JsonData ();

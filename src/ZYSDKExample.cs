@@ -44,8 +44,6 @@ public class ZYSDKExample : MonoBehaviour {
 	
 	void OnDestroy()
 	{
-		// Each -= removes one matching handler; removing a handler that isn't in the list leaves
-		// the list unchanged.
 		zyTools.kOnGetParamBack -= OnGetParamSuccess;
 		zyTools.kOnRateBlock -= OnRateSuccess;
 		zyTools.kOnBigPicClose -= OnBigPicAdClose;
@@ -63,7 +61,6 @@ public class ZYSDKExample : MonoBehaviour {
 
 	private void OnGetParamSuccess(string msg)
 	{
-        // Reports success whenever parameters come back, whatever msg holds.
         outputText.text = "初始化成功";
 
         Debug.Log("在线参数：" + msg);
@@ -138,8 +135,6 @@ public class ZYSDKExample : MonoBehaviour {
     public void OnZYSDKRateButtonClicked()
     {
 
-        // The five texts are, in order, the title, the message, the yes button, the no button and
-        // the message shown after a successful rating.
         zyTools.RateWithTip("玩的开心吗？", "良心游戏不容易，给个好评暖暖心？", "好嘞！","不去！", "评论成功！");
     }
 
@@ -149,8 +144,6 @@ public class ZYSDKExample : MonoBehaviour {
     public void OnZYSDKCheckSecondReviewButtonClicked()
     {
 
-        // The lambda sets the label from the flag; with CheckSecondReviewStatus as it stands, it
-        // always takes the else branch.
         zyTools.CheckSecondReviewStatus((bool isReviewStatus) =>
         {
             if (isReviewStatus)

@@ -20,10 +20,6 @@ public class ZYTools : MonoBehaviour {
 	public delegate void BigPicOpenEvent();
 	public delegate void BigPicCloseEvent();
 	 
-	 /// <summary>
-	 /// These are public fields rather than events, so any code holding this component can also
-	 /// replace or clear a whole subscriber list with = instead of +=.
-	 /// </summary>
 	 public GetParamBackEvent kOnGetParamBack;
 	 public GetParamErrorEvent kOnGetParamError;
 	 public GetAdGiftEvent kOnGetAdGift;
@@ -35,8 +31,6 @@ public class ZYTools : MonoBehaviour {
 
 	private void GetParamBack (string msg)
 	{
-		// Each handler checks for null before invoking, so a message that arrives while nothing is
-		// subscribed is dropped silently.
 		if (kOnGetParamBack != null) 
 		{
 			kOnGetParamBack (msg);
@@ -102,8 +96,6 @@ public class ZYTools : MonoBehaviour {
 
 	private void OnSecondReviewCallback(string isReviewStatusStr)
 	{
-        // bool.Parse accepts "true" or "false" in any letter case and throws on any other text,
-        // before the subscriber check runs.
         bool isReviewStatus = bool.Parse(isReviewStatusStr);
 		if (kCheckSecondReviewStatusCallback != null)
 		{
@@ -131,10 +123,7 @@ public class ZYTools : MonoBehaviour {
 			return;
 		}
 
-		// A new AndroidJavaClass is made on every call here and in the methods below; no handle is
-		// kept between calls.
 		AndroidJavaClass ZYSDKTool = new AndroidJavaClass ("com.garnoto.zysdk.unity.ZYSDKU3D");
-		// Passes this object's name rather than a reference, along with the key and channel.
 		ZYSDKTool.CallStatic ("Init", gameObject.name, zykey, zyChannel);
 	}
 	/// <summary>
@@ -147,8 +136,6 @@ public class ZYTools : MonoBehaviour {
 			return;
 		} 
 
-		// In the Editor both this and Init return early, so calling them in the wrong order only
-		// has an effect on a device.
 		AndroidJavaClass ZYSDKTool = new AndroidJavaClass ("com.garnoto.zysdk.unity.ZYSDKU3D");
 		ZYSDKTool.CallStatic ("InitAdSdk");
 	}
@@ -162,13 +149,9 @@ public class ZYTools : MonoBehaviour {
 	{
 		if (UnityEngine.Application.isEditor) 
 		{
-			// In the Editor every key reads as an empty string, the same as an unset value would
-			// look.
 			return "";
 		} 
 		AndroidJavaClass ZYSDKTool = new AndroidJavaClass ("com.garnoto.zysdk.unity.ZYSDKU3D");
-		// The value is fetched synchronously from the native side on each call; nothing is cached
-		// here.
 		return ZYSDKTool.CallStatic<string> ("GetParamOf", key);
 	}
 
@@ -180,7 +163,6 @@ public class ZYTools : MonoBehaviour {
 	{
 		if (UnityEngine.Application.isEditor) 
 		{
-			// The Editor always reports false.
 			return false;
 		} 
 		AndroidJavaClass ZYSDKTool = new AndroidJavaClass ("com.garnoto.zysdk.unity.ZYSDKU3D");
@@ -199,8 +181,6 @@ public class ZYTools : MonoBehaviour {
 			return;
 		} 
 		AndroidJavaClass ZYSDKTool = new AndroidJavaClass ("com.garnoto.zysdk.unity.ZYSDKU3D");
-		// Besides the caller's five texts, a fixed store package name and this object's name are
-		// passed.
 		ZYSDKTool.CallStatic ("RateWithTip", gameObject.name, title, message, yesButton, noButton, "com.xiaomi.market",rateSuccessMessage);
 	}
 
@@ -226,7 +206,6 @@ public class ZYTools : MonoBehaviour {
 			return;
 		} 
 		AndroidJavaClass ZYSDKTool = new AndroidJavaClass ("com.garnoto.zysdk.unity.ZYSDKU3D");
-		// The float arguments are fixed here, so callers cannot change them.
 		ZYSDKTool.CallStatic ("ShowAdCircle",0.8f,0.85f,1.0f);
 	}
 	//隐藏Bottom广告小红球
@@ -247,7 +226,6 @@ public class ZYTools : MonoBehaviour {
 			return;
 		} 
 		AndroidJavaClass ZYSDKTool = new AndroidJavaClass ("com.garnoto.zysdk.unity.ZYSDKU3D");
-		// Like the circle ad, this passes a fixed float argument.
 		ZYSDKTool.CallStatic ("ShowAdTriangle",1.0f);
 	}
 	//隐藏TOP广告
@@ -268,8 +246,6 @@ public class ZYTools : MonoBehaviour {
 			return;
 		} 
 		AndroidJavaClass ZYSDKTool = new AndroidJavaClass ("com.garnoto.zysdk.unity.ZYSDKU3D");
-		// Nothing is returned; kOnBigPicOpen and kOnBigPicClose are the only C# hooks for what
-		// happens to the ad.
 		ZYSDKTool.CallStatic ("ShowBigPic");
 	}
 		
@@ -280,8 +256,6 @@ public class ZYTools : MonoBehaviour {
 		{
 			return;
 		} 
-		// Only gaining focus is forwarded, as OnResume; losing focus sends nothing to the native
-		// side.
 		if (focus)
 		{
 			AndroidJavaClass ZYSDKTool = new AndroidJavaClass ("com.garnoto.zysdk.unity.ZYSDKU3D");
@@ -300,9 +274,6 @@ public class ZYTools : MonoBehaviour {
 			}
 			return;
 		} 
-		// Outside the Editor the result is the same. The callback runs at once, on the caller's
-		// thread, with false, and no native call is made, so every caller sees false. A null
-		// callback means nothing happens.
 		if (callback != null) 
 		{
 			callback (false);
