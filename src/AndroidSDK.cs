@@ -69,9 +69,9 @@ public class AndroidSDK : MonoBehaviour
 
     void OnDestroy()
     {
-        zyTools.kOnGetParamBack -= new ZYTools.GetParamBackEvent(OnGetParamSuccess);
-        zyTools.kOnRateBlock -= new ZYTools.RateBlockEvent(OnRateSuccess);
-        zyTools.kOnGetParamError -= new ZYTools.GetParamErrorEvent(OnGetParamError);
+        zyTools.kOnGetParamBack -= OnGetParamSuccess;
+        zyTools.kOnRateBlock -= OnRateSuccess;
+        zyTools.kOnGetParamError -= OnGetParamError;
     }
 
     void OnGetParamError(string errorMessage)
@@ -100,9 +100,9 @@ public class AndroidSDK : MonoBehaviour
         }
         zyTools.Init(zyKey, "android", string.Empty);
         zyTools.InitAdsdk();
-        zyTools.kOnGetParamBack += new ZYTools.GetParamBackEvent(OnGetParamSuccess);
-        zyTools.kOnRateBlock += new ZYTools.RateBlockEvent(OnRateSuccess);
-        zyTools.kOnGetParamError += new ZYTools.GetParamErrorEvent(OnGetParamError);
+        zyTools.kOnGetParamBack += OnGetParamSuccess;
+        zyTools.kOnRateBlock += OnRateSuccess;
+        zyTools.kOnGetParamError += OnGetParamError;
     }
 
     void Start()
